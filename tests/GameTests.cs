@@ -133,6 +133,20 @@ public class GameTests
 	}
 
 	[Fact]
+	public void OnlineOpponentIsStoredAndIsTheTarget()
+	{
+		Program.Run("load NetCheck");
+		string screen = Program.Run("wait 2.1");
+		string name = PlayerPrefs.GetString("CName");
+		int runs = PlayerPrefs.GetInt("CRuns");
+		Assert.StartsWith("Player ", name);
+		Assert.InRange(runs, 10, 110);
+		Assert.Contains("Target: " + name + ": " + runs + "\n", screen);
+		Play(3, 20);
+		Assert.Contains(60 > runs ? "texture win" : "texture lost", Program.Run("wait 0.5"));
+	}
+
+	[Fact]
 	public void MatchingTheTargetLoses()
 	{
 		PlayerPrefs.SetInt("CRuns", 20);
