@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 using UnityEngine;
 
@@ -45,7 +44,7 @@ public class MultiPC : MonoBehaviour
 			target = UnityEngine.Random.Range(10, 111);
 			TargetText = (TextMesh)targetScorer.GetComponent(typeof(TextMesh));
 			ScoreText = (TextMesh)myScore.GetComponent(typeof(TextMesh));
-			TargetText.text = RuntimeServices.op_Addition("CPU: ", target);
+			TargetText.text = "CPU: " + target;
 		}
 		if (multiOnline)
 		{
@@ -53,7 +52,7 @@ public class MultiPC : MonoBehaviour
 			pName = PlayerPrefs.GetString("CName");
 			TargetText = (TextMesh)targetScorer.GetComponent(typeof(TextMesh));
 			ScoreText = (TextMesh)myScore.GetComponent(typeof(TextMesh));
-			TargetText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(pName, ": "), target);
+			TargetText.text = pName + ": " + target;
 		}
 	}
 

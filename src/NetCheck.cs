@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 using UnityEngine;
 
@@ -33,7 +32,7 @@ public class NetCheck : MonoBehaviour
 	public virtual IEnumerator LoadNow()
 	{
 		yield return new WaitForSeconds(2f);
-		PlayerPrefs.SetString("CName", RuntimeServices.op_Addition("Player ", UnityEngine.Random.Range(1, 1000)));
+		PlayerPrefs.SetString("CName", "Player " + UnityEngine.Random.Range(1, 1000));
 		PlayerPrefs.SetInt("CRuns", UnityEngine.Random.Range(10, 111));
 		Application.LoadLevel(sceneName);
 	}

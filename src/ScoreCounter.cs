@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 using UnityEngine;
 
@@ -135,7 +134,7 @@ public class ScoreCounter : MonoBehaviour
 						if (currentRun == 0)
 						{
 							wickets++;
-							WicketText.text = RuntimeServices.op_Addition(wickets.ToString(), "/5");
+							WicketText.text = wickets.ToString() + "/5";
 						}
 						if (multiPlayer)
 						{
@@ -194,7 +193,7 @@ public class ScoreCounter : MonoBehaviour
 				}
 			}
 			GUI.DrawTexture(new Rect(Screen.width / 2 - 128, Screen.height / 2 - 128, 256, 256), wicketDown);
-			GUI.Button(new Rect(Screen.width / 2, Screen.height / 2 + 60, 0, 0), RuntimeServices.op_Addition(": ", bookscore), fontRuns);
+			GUI.Button(new Rect(Screen.width / 2, Screen.height / 2 + 60, 0, 0), ": " + bookscore, fontRuns);
 			if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height - 120, 100, 100), String.Empty, home))
 			{
 				Application.LoadLevel("LoadMain");
@@ -223,8 +222,8 @@ public class ScoreCounter : MonoBehaviour
 					}
 				}
 				GUI.DrawTexture(new Rect(Screen.width / 2 - 128, Screen.height / 2 - 128, 256, 256), finalScore);
-				GUI.Button(new Rect(Screen.width / 2, Screen.height / 2 + 60, 0, 0), RuntimeServices.op_Addition(": ", bookscore), fontRuns);
-				GUI.Button(new Rect(Screen.width / 2, Screen.height / 2 + 90, 0, 0), RuntimeServices.op_Addition(RuntimeServices.op_Addition(": ", wickets), "/5"), fontRuns);
+				GUI.Button(new Rect(Screen.width / 2, Screen.height / 2 + 60, 0, 0), ": " + bookscore, fontRuns);
+				GUI.Button(new Rect(Screen.width / 2, Screen.height / 2 + 90, 0, 0), ": " + wickets + "/5", fontRuns);
 				if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height - 120, 100, 100), String.Empty, home))
 				{
 					Application.LoadLevel("LoadMain");

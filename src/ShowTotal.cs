@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 using UnityEngine;
 
@@ -19,7 +18,7 @@ public class ShowTotal : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.Button(new Rect(Screen.width / 2 + 150, Screen.height / 2 + 100, 0, 0), RuntimeServices.op_Addition("Total Runs:\n", totalRuns), TotalStyle);
+		GUI.Button(new Rect(Screen.width / 2 + 150, Screen.height / 2 + 100, 0, 0), "Total Runs:\n" + totalRuns, TotalStyle);
 	}
 
 }
