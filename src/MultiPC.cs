@@ -42,16 +42,16 @@ public class MultiPC : MonoBehaviour
 		if (!multiOnline)
 		{
 			target = UnityEngine.Random.Range(10, 111);
-			TargetText = (TextMesh)targetScorer.GetComponent(typeof(TextMesh));
-			ScoreText = (TextMesh)myScore.GetComponent(typeof(TextMesh));
+			TargetText = targetScorer.GetComponent<TextMesh>();
+			ScoreText = myScore.GetComponent<TextMesh>();
 			TargetText.text = "CPU: " + target;
 		}
 		if (multiOnline)
 		{
 			target = PlayerPrefs.GetInt("CRuns");
 			pName = PlayerPrefs.GetString("CName");
-			TargetText = (TextMesh)targetScorer.GetComponent(typeof(TextMesh));
-			ScoreText = (TextMesh)myScore.GetComponent(typeof(TextMesh));
+			TargetText = targetScorer.GetComponent<TextMesh>();
+			ScoreText = myScore.GetComponent<TextMesh>();
 			TargetText.text = pName + ": " + target;
 		}
 	}

@@ -70,10 +70,10 @@ public class ScoreCounter : MonoBehaviour
 	{
 		Screen.SetResolution(854, 480, true);
 		firstPlay = PlayerPrefs.GetInt("First", 0);
-		ScoreText = (TextMesh)score.GetComponent(typeof(TextMesh));
-		RunsText = (TextMesh)bookwala.GetComponent(typeof(TextMesh));
-		WicketText = (TextMesh)wicket.GetComponent(typeof(TextMesh));
-		BallsText = (TextMesh)bookKeUpar.GetComponent(typeof(TextMesh));
+		ScoreText = score.GetComponent<TextMesh>();
+		RunsText = bookwala.GetComponent<TextMesh>();
+		WicketText = wicket.GetComponent<TextMesh>();
+		BallsText = bookKeUpar.GetComponent<TextMesh>();
 		BallsText.text = balls.ToString();
 		totalRuns = PlayerPrefs.GetInt("TotalRuns", 0);
 		ShowAdCheck();

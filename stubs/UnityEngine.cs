@@ -77,12 +77,7 @@ namespace UnityEngine
 
 		public virtual T GetComponent<T>() where T : Component
 		{
-			return (T)GetComponent(typeof(T));
-		}
-
-		public virtual Component GetComponent(Type type)
-		{
-			return components.Find(type.IsInstanceOfType);
+			return (T)components.Find(component => component is T);
 		}
 
 		public virtual void SendMessage(string methodName)
